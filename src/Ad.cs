@@ -589,6 +589,12 @@ namespace Telretor.Platform
         
         private static void ShowPromotion()
         {
+            switch (Telretor.Settings.GetPublisher())
+            {
+                case Telretor.Settings.Publisher.TELBETOR:
+                    Telbetor.ShowPromotion();
+                    break;
+            }
         }
         /// <summary>
         /// The display setting is checked again here, so a direct Show call cannot put up a square

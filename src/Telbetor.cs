@@ -26,42 +26,42 @@ namespace Telretor.Platform
 #if UNITY_IPHONE && !UNITY_EDITOR
         public static void ShowPromotion()
         {
-            
+            Telbetor_ShowPromotion();
         }
 
         public static void ShowSquare(double x, double y)
         {
-
+            Telbetor_ShowSquare((float)x, (float)y);
         }
 
         public static void HidePromotion()
         {
-          
+            Telbetor_HidePromotion();
         }
 
         public static void HideSquare()
         {
-           
+            Telbetor_HideSquare();
         }
 
         public static void FetchPromotion()
         {
-           
+            Telbetor_FetchPromotion();
         }
 
         public static void FetchSquare()
         {
-          
+            Telbetor_FetchSquare();
         }
 
         public static bool IsPromotionAvailable()
         {
-            return true; ;
+            return Telbetor_IsPromotionAvailable();
         }
 
         public static bool IsSquareAvailable()
         {
-            return false;
+            return Telbetor_IsSquareAvailable();
         }
 #elif UNITY_ANDROID && !UNITY_EDITOR
     public static void ShowPromotion()
