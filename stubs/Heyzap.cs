@@ -50,113 +50,77 @@ namespace Heyzap
     }
 
     /// <summary>
-    /// One kind of full-screen ad: whether one is loaded, whether it is on screen, and its listener.
+    /// What the interstitial, rewarded and video ads share: whether one is loaded, whether it is on
+    /// screen, and the listener that hears its states. Each kind keeps its own through T.
     /// </summary>
-    internal class FullScreen
+    public class HZFullScreenAd<T>
     {
-        public string name;
-        public bool available;
-        public bool showing;
-        public Action<string> report = state => { };
+        static bool available;
+        static bool showing;
+        internal static Action<string> report = state => { };
 
-        public void Fetch()
+        public static void Fetch()
         {
             available = true;
-            Console.WriteLine("Heyzap: " + name + " fetched");
+            Console.WriteLine("Heyzap: " + typeof(T).Name + " fetched");
         }
-        public void Show()
+        public static bool IsAvailable()
+        {
+            return available;
+        }
+        public static void Show()
         {
             if (!available)
             {
-                Console.WriteLine("Heyzap: no " + name + " loaded");
+                Console.WriteLine("Heyzap: no " + typeof(T).Name + " loaded");
                 report("failed");
                 return;
             }
             available = HeyzapAds.autoFetch;
             showing = true;
-            Console.WriteLine("Heyzap: " + name + " shown");
+            Console.WriteLine("Heyzap: " + typeof(T).Name + " shown");
             report("show");
         }
-        public bool Close()
+        internal static bool Dismiss()
         {
             if (!showing) return false;
             showing = false;
-            Console.WriteLine("Heyzap: " + name + " closed");
+            Console.WriteLine("Heyzap: " + typeof(T).Name + " closed");
             return true;
         }
     }
 
-    public class HZInterstitialAd
+    public class HZInterstitialAd : HZFullScreenAd<HZInterstitialAd>
     {
         public delegate void AdDisplayListener(string state, string tag);
-        static FullScreen ad = new FullScreen { name = "interstitial" };
 
         public static void SetDisplayListener(AdDisplayListener listener)
         {
-            ad.report = state => listener(state, "default");
-        }
-        public static void Fetch()
-        {
-            ad.Fetch();
-        }
-        public static bool IsAvailable()
-        {
-            return ad.available;
-        }
-        public static void Show()
-        {
-            ad.Show();
+            report = state => listener(state, "default");
         }
         public static void Close()
         {
-            if (ad.Close()) ad.report("hide");
+            if (Dismiss()) report("hide");
         }
     }
 
-    public class HZIncentivizedAd
+    public class HZIncentivizedAd : HZFullScreenAd<HZIncentivizedAd>
     {
         public delegate void AdDisplayListener(string state, string tag);
-        static FullScreen ad = new FullScreen { name = "rewarded ad" };
 
         public static void SetDisplayListener(AdDisplayListener listener)
         {
-            ad.report = state => listener(state, "default");
-        }
-        public static void Fetch()
-        {
-            ad.Fetch();
-        }
-        public static bool IsAvailable()
-        {
-            return ad.available;
-        }
-        public static void Show()
-        {
-            ad.Show();
+            report = state => listener(state, "default");
         }
         public static void Close(bool complete)
         {
-            if (!ad.Close()) return;
-            ad.report(complete ? "incentivized_result_complete" : "incentivized_result_incomplete");
-            ad.report("hide");
+            if (!Dismiss()) return;
+            report(complete ? "incentivized_result_complete" : "incentivized_result_incomplete");
+            report("hide");
         }
     }
 
-    public class HZVideoAd
+    public class HZVideoAd : HZFullScreenAd<HZVideoAd>
     {
-        static FullScreen ad = new FullScreen { name = "video" };
-
-        public static void Fetch()
-        {
-            ad.Fetch();
-        }
-        public static bool IsAvailable()
-        {
-            return ad.available;
-        }
-        public static void Show()
-        {
-            ad.Show();
-        }
     }
 }

@@ -19,7 +19,7 @@ namespace Telretor.Platform.Tests
         {
             Telretor.Settings.vendor = Telretor.Settings.Vendor.HEYZAP;
             Telretor.Settings.publisher = Telretor.Settings.Publisher.TELBETOR;
-            Telretor.Settings.heyzapID = "test";
+            Telretor.Settings.heyzapID = heyzapID;
             Telretor.Settings.ad = new Ad.Settings
             {
                 incentivized = new Ad.IncentivizedSettings { display = Ad.DisplaySettings.DISPLAY },
@@ -33,7 +33,6 @@ namespace Telretor.Platform.Tests
             HZInterstitialAd.Close();
             HZIncentivizedAd.Close(false);
 
-            Telretor.Settings.heyzapID = heyzapID;
             Telretor.Settings.ad = settings;
             Ad.counters = new Ad.Counters();
             Ad.Connect();
