@@ -209,9 +209,9 @@ namespace Telretor.Platform
                 case Ad.DisplaySettings.DISPLAY:
                     // Prefetches one round early. With frequency 3 the fetch runs when the counter
                     // reaches 2, and the show can happen at 3. If no square is available then, the
-                    // counter keeps rising, and the square shows on the first later round that has
-                    // one.
-                    if (Ad.counters.square == Telretor.Settings.GetSquareFrequency() - 1) Ad.Fetch(Ad.Type.SQUARE);
+                    // counter keeps rising, the fetch runs again each round until one is, and the
+                    // square shows on the first later round that has one.
+                    if (Ad.counters.square >= Telretor.Settings.GetSquareFrequency() - 1 && !Ad.Available(Ad.Type.SQUARE)) Ad.Fetch(Ad.Type.SQUARE);
                     if (Ad.counters.square >= Telretor.Settings.GetSquareFrequency() && Ad.Available(Ad.Type.SQUARE)) 
                     { 
                         // Reset happens before the show, so a failed show still starts a new

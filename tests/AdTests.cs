@@ -143,6 +143,11 @@ namespace Telretor.Platform.Tests
             Ad.OnFinish();
             Assert.False(Ad.Available(Ad.Type.SQUARE));
             Assert.Equal(0, Ad.counters.square);
+
+            // With frequency 1 the fetch and the show fall in the same round.
+            Telretor.Settings.ad.square.frequency = 1;
+            Ad.OnFinish();
+            Assert.Equal(0, Ad.counters.square);
         }
 
         [Fact]
