@@ -262,7 +262,6 @@ namespace Telretor.Platform
                             // the counter above the threshold, so the next round tries again.
                             Ad.counters.interstitial = 0;
                             Ad.Show(Ad.Type.INTERSTITIAL, (state) => { if (action != null) action(state); });
-                            Ad.OnInterstitialSuccess();
                         }
                         else { if (action != null) action(false); }
                     }
