@@ -66,8 +66,10 @@ namespace Telretor.Platform
 #elif UNITY_ANDROID && !UNITY_EDITOR
     public static void ShowPromotion()
       {
-        AndroidJavaClass jc = new AndroidJavaClass("com.telbetor.promotion.Unity3d.Unity3dHelper");
-        jc.CallStatic("showPromotion");
+        using (AndroidJavaClass jc = new AndroidJavaClass("com.telbetor.promotion.Unity3d.Unity3dHelper"))
+        {
+          jc.CallStatic("showPromotion");
+        }
       }
 
       public static void ShowSquare(double x, double y)
