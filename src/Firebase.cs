@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 
-using FirebaseSYS = Firebase.RemoteConfig.FirebaseRemoteConfig;
-using Parameter = Firebase.RemoteConfig.ConfigValue;
-using Event = Firebase.Analytics.FirebaseAnalytics;
+using FirebaseRemoteConfig = Firebase.RemoteConfig.FirebaseRemoteConfig;
+using ConfigValue = Firebase.RemoteConfig.ConfigValue;
+using FirebaseAnalytics = Firebase.Analytics.FirebaseAnalytics;
 
 namespace Telretor.Platform
 {
@@ -29,28 +29,28 @@ namespace Telretor.Platform
             /// IsCompleted is also true for faulted or canceled tasks, so activation runs after any
             /// fetch that finished. Values read before activation keep their old results.
             /// </summary>
-            static Action<Task> action = state => { if (state.IsCompleted) { FirebaseSYS.ActivateFetched(); } };
+            static Action<Task> action = task => { if (task.IsCompleted) { FirebaseRemoteConfig.ActivateFetched(); } };
 
             public static string GetString(string key)
             {
-                Parameter parameter = FirebaseSYS.GetValue(key, null);
+                ConfigValue parameter = FirebaseRemoteConfig.GetValue(key, null);
                 return parameter.StringValue;
             }
             public static int GetInt(string key)
             {
-                Parameter parameter = FirebaseSYS.GetValue(key, null);
+                ConfigValue parameter = FirebaseRemoteConfig.GetValue(key, null);
                 // The long is narrowed to int without a range check, so values beyond int range
                 // are not preserved.
                 return (int)parameter.LongValue;
             }
             public static double GetDouble(string key)
             {
-                Parameter parameter = FirebaseSYS.GetValue(key, null);
+                ConfigValue parameter = FirebaseRemoteConfig.GetValue(key, null);
                 return parameter.DoubleValue;
             }
             public static float GetFloat(string key)
             {
-                Parameter parameter = FirebaseSYS.GetValue(key, null);
+                ConfigValue parameter = FirebaseRemoteConfig.GetValue(key, null);
                 return (float)parameter.DoubleValue;
             }
 
@@ -66,10 +66,10 @@ namespace Telretor.Platform
             }
             public static void Update()
             {
-                FirebaseSYS.SetDefaults(parameters);
+                FirebaseRemoteConfig.SetDefaults(parameters);
                 // Defaults must be registered before this. A zero cache expiration asks the
                 // service for fresh values on every call instead of using a cached fetch.
-                FirebaseSYS.FetchAsync(new TimeSpan()).ContinueWith(action);
+                FirebaseRemoteConfig.FetchAsync(new TimeSpan()).ContinueWith(action);
             }
         }
         
@@ -77,20 +77,20 @@ namespace Telretor.Platform
         {
             public static void Send(string name)
             {
-                Event.LogEvent(name);
+                FirebaseAnalytics.LogEvent(name);
             }
             
             public static void Send(string name, string parameter, string value)
             {
-                Event.LogEvent(name, parameter, value);
+                FirebaseAnalytics.LogEvent(name, parameter, value);
             }
             public static void Send(string name, string parameter, int value)
             {
-                Event.LogEvent(name, parameter, value);
+                FirebaseAnalytics.LogEvent(name, parameter, value);
             }
             public static void Send(string name, string parameter, float value)
             {
-                Event.LogEvent(name, parameter, (double)value);
+                FirebaseAnalytics.LogEvent(name, parameter, value);
             }
         }
 
