@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 
-using HeyzapADS = Heyzap.HeyzapAds;
+using HeyzapAds = Heyzap.HeyzapAds;
 using HeyzapBannerAd = Heyzap.HZBannerAd;
 using HeyzapBannerOptions = Heyzap.HZBannerShowOptions;
 using HeyzapInterstitialAd = Heyzap.HZInterstitialAd;
@@ -111,9 +111,9 @@ namespace Telretor.Platform
         /// Kept in static fields so the same instances are registered in Connect. The SDK tag is
         /// dropped and only the state string is forwarded.
         /// </summary>
-        static HeyzapBannerAd.AdDisplayListener adBannerId = (state, tag) => BannerDisplayListener(state);
-        static HeyzapInterstitialAd.AdDisplayListener adInterstitialId = (state, tag) => InterstitialDisplayListener(state);
-        static HeyzapIncentivizedAd.AdDisplayListener adIncentivizedId = (state, tag) => IncentivizedDisplayListener(state);
+        static HeyzapBannerAd.AdDisplayListener adBannerListener = (state, tag) => BannerDisplayListener(state);
+        static HeyzapInterstitialAd.AdDisplayListener adInterstitialListener = (state, tag) => InterstitialDisplayListener(state);
+        static HeyzapIncentivizedAd.AdDisplayListener adIncentivizedListener = (state, tag) => IncentivizedDisplayListener(state);
 
         /// <summary>
         /// Banner with STATIC shows here only while counters.banner is 0, which means once per
@@ -421,10 +421,10 @@ namespace Telretor.Platform
             switch (Telretor.Settings.GetVendor())
             {
                 case Telretor.Settings.Vendor.HEYZAP:
-                    HeyzapADS.Start(Telretor.Settings.GetHeyzapID(), 1);
-                    HeyzapBannerAd.SetDisplayListener(adBannerId);
-                    HeyzapInterstitialAd.SetDisplayListener(adInterstitialId);
-                    HeyzapIncentivizedAd.SetDisplayListener(adIncentivizedId);
+                    HeyzapAds.Start(Telretor.Settings.GetHeyzapID(), 1);
+                    HeyzapBannerAd.SetDisplayListener(adBannerListener);
+                    HeyzapInterstitialAd.SetDisplayListener(adInterstitialListener);
+                    HeyzapIncentivizedAd.SetDisplayListener(adIncentivizedListener);
                     break;
             }
             
@@ -581,7 +581,7 @@ namespace Telretor.Platform
             switch (Telretor.Settings.GetVendor())
             {
                 case Telretor.Settings.Vendor.HEYZAP:
-                    HeyzapADS.ShowMediationTestSuite();
+                    HeyzapAds.ShowMediationTestSuite();
                     break;
             }
         }
